@@ -20,7 +20,7 @@ namespace Tests {
     }
 
     public void Dispose() {
-      _host.Close();
+      _host.Abort();
       Directory.Delete(_folder, true);
     }
 
@@ -31,7 +31,7 @@ namespace Tests {
 
     [Fact]
     public void VersionWithoutServiceThrowsInternetConnectionException() {
-      _host.Close();
+      _host.Abort();
       Assert.Throws<InternetConnectionException>(() => new ServiceHandler().GetImplantLibraryVersion());
     }
 
