@@ -142,7 +142,14 @@ namespace Nordeno.Dental.SimPlantUpdater.Communication
       {
         if (client != null)
         {
-          client.Close();
+          if (client.State == CommunicationState.Faulted)
+          {
+            client.Abort();
+          }
+          else
+          {
+            client.Close();
+          }
         }
       }
     }
