@@ -10,11 +10,6 @@ using System.Net;
 using System.Runtime.InteropServices;
 using Nordeno.Dental.SimPlantUpdater.Exceptions;
 using Microsoft.Synchronization;
-using MessageContractAttribute = System.ServiceModel.MessageContractAttribute;
-using EditorBrowsableState = System.ComponentModel.EditorBrowsableState;
-using DebuggerStepThroughAttribute = System.Diagnostics.DebuggerStepThroughAttribute;
-using EditorBrowsableAttribute = System.ComponentModel.EditorBrowsableAttribute;
-using GeneratedCodeAttribute = System.CodeDom.Compiler.GeneratedCodeAttribute;
 
 namespace Nordeno.Dental.SimPlantUpdater.Communication
 {
